@@ -412,7 +412,7 @@ namespace dummyReader
             }
             else
             {
-                this.radButtonPlayPause.ImageIndex = 0;
+                this.radButtonPlayPause.ImageIndex = 2;
 
                 if (this.dbOK)
                 {
