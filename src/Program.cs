@@ -16,6 +16,8 @@ namespace dummyReader
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An error that a handler doesn't catch is logged, and the windows stay open.
+            Application.ThreadException += (sender, e) => ErrorLog.Log(ErrorLogType.ERROR, e.Exception.ToString());
             Application.Run(new FormLauncher());
         }
     }
@@ -37,6 +39,7 @@ namespace dummyReader
         {
             Button buttonNewInstance = new Button();
             buttonNewInstance.Location = new Point(12, 12);
+            buttonNewInstance.Name = "buttonNewInstance";
             buttonNewInstance.Size = new Size(160, 30);
             buttonNewInstance.Text = "New Instance";
             buttonNewInstance.Click += (sender, e) => OpenInstance(null);
