@@ -17,7 +17,7 @@ namespace dummyReader
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // An error that a handler doesn't catch is logged, and the windows stay open.
-            Application.ThreadException += (sender, e) => ErrorLog.Log(ErrorLogType.ERROR, e.Exception.ToString());
+            Application.ThreadException += (sender, e) => ErrorLog.Log(ErrorLogType.ERROR, e.Exception.Message);
             Application.Run(new FormLauncher());
         }
     }

@@ -1,5 +1,3 @@
-using ReaderUtils;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -23,10 +21,9 @@ namespace dummyReader.Tests
 
                 // A wrong password typed on the Setup page: the message, the red light and a log line.
                 Ui.Find<TextBox>(form, "textBoxMysqlPassword").Text = "wrong";
-                long logLength = new FileInfo(ErrorLog.FileName).Length;
-                Assert.Equal(new[] { "Could not connect to database." }, Ui.Answer("OK", () => Ui.Click(form, "radButtonTestDBConnect")));
+                string log = Ui.Logged(() => Assert.Equal(new[] { "Could not connect to database." }, Ui.Answer("OK", () => Ui.Click(form, "radButtonTestDBConnect"))));
                 Assert.True(Ui.Light(form).R > Ui.Light(form).G);
-                Assert.Contains("Test: Error connecting to the database", File.ReadAllText(ErrorLog.FileName).Substring((int)logLength));
+                Assert.Contains("Test: Error connecting to the database", log);
 
                 // Typed back right: the message, green again, and the dashboards reloaded.
                 Ui.Find<TextBox>(form, "textBoxMysqlPassword").Text = Ui.Password;

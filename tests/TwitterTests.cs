@@ -1,6 +1,4 @@
-using ReaderUtils;
 using System;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -45,9 +43,9 @@ namespace dummyReader.Tests
                 Ui.Run(() =>
                 {
                     FormMain form = Ui.Open(Ui.Settings(locations: "Nowhere|Canada"));
-                    long logLength = new FileInfo(ErrorLog.FileName).Length;
-                    Assert.Contains("(404) Not Found", Ui.Read(form));
-                    Assert.Contains("Test: The remote server returned an error: (404) Not Found", File.ReadAllText(ErrorLog.FileName).Substring((int)logLength));
+                    string status = null;
+                    Assert.Contains("Test: The remote server returned an error: (404) Not Found", Ui.Logged(() => status = Ui.Read(form)));
+                    Assert.Contains("(404) Not Found", status);
                     Assert.StartsWith("#StanleyCup|Poutine", (string)Ui.Sql(CanadaStories));
                     });
             }

@@ -1,10 +1,12 @@
 using dummyReader;
 using MySql.Data.MySqlClient;
+using ReaderUtils;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -166,6 +168,16 @@ namespace dummyReader.Tests
         public static Color Light(FormMain form)
         {
             return ((Bitmap)Find<PictureBox>(form, "pictureBoxDBStatus").Image).GetPixel(4, 4);
+        }
+
+        /// <summary>
+        /// The log lines written while action runs.
+        /// </summary>
+        public static string Logged(Action action)
+        {
+            long length = File.Exists(ErrorLog.FileName) ? new FileInfo(ErrorLog.FileName).Length : 0;
+            action();
+            return File.ReadAllText(ErrorLog.FileName).Substring((int)length);
         }
 
         public static object Sql(string sql, params object[] values)
