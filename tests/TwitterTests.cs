@@ -8,6 +8,8 @@ namespace dummyReader.Tests
     {
         private const string CanadaStories = "SELECT GROUP_CONCAT(s.storyText ORDER BY s.ID SEPARATOR '|') FROM story s JOIN story_topic t ON s.topicID=t.id WHERE t.name='Twitter Trends Canada'";
 
+        private const string FirstCanadaStory = "SELECT MIN(s.ID) FROM story s JOIN story_topic t ON s.topicID=t.id WHERE t.name='Twitter Trends Canada'";
+
         public TwitterTests()
         {
             Ui.Sql("DELETE s FROM story s JOIN story_topic t ON s.topicID=t.id WHERE t.name='Twitter Trends Canada'");
@@ -23,14 +25,14 @@ namespace dummyReader.Tests
                 Assert.EndsWith("Feed read successfully.", Ui.Read(form));
                 Assert.Equal("Feed read successfully.", Ui.Heartbeat());
                 Assert.Equal("#StanleyCup|Poutine|#Toronto|Raptors|Banff|#CanadaDay|Maple Syrup|Blue Jays|#Vancouver|Niagara Falls", Ui.Sql(CanadaStories));
-                object firstID = Ui.Sql("SELECT MIN(s.ID) FROM story s JOIN story_topic t ON s.topicID=t.id WHERE t.name='Twitter Trends Canada'");
+                object firstID = Ui.Sql(FirstCanadaStory);
 
                 // Three trends now: the first stories are written over in place, the rest deleted.
                 Ui.Sql("UPDATE story SET storyText='stale' WHERE ID=@0", firstID);
                 Ui.Find<NumericUpDown>(form, "numericUpDownMaxTrends").Value = 3;
                 Assert.EndsWith("Feed read successfully.", Ui.Read(form));
                 Assert.Equal("#StanleyCup|Poutine|#Toronto", Ui.Sql(CanadaStories));
-                Assert.Equal(firstID, Ui.Sql("SELECT MIN(s.ID) FROM story s JOIN story_topic t ON s.topicID=t.id WHERE t.name='Twitter Trends Canada'"));
+                Assert.Equal(firstID, Ui.Sql(FirstCanadaStory));
             });
         }
 
