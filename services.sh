@@ -36,8 +36,10 @@ fi
 
 if [ -z "$DISPLAY" ]; then
     export DISPLAY=:99
-    if [ ! -S /tmp/.X11-unix/X99 ]; then
+    # A stopped Xvfb leaves its socket behind, so ask whether anything answers on it.
+    x_answers() { python3 -c 'import socket; socket.socket(socket.AF_UNIX).connect("/tmp/.X11-unix/X99")' 2>/dev/null; }
+    if ! x_answers; then
         (setsid Xvfb :99 -screen 0 1280x1024x24 -noreset >/var/tmp/dummyReader-xvfb.log 2>&1 &)
-        wait_for test -S /tmp/.X11-unix/X99
+        wait_for x_answers
     fi
 fi
