@@ -41,8 +41,8 @@ class Handler(BaseHTTPRequestHandler):
         self.reply(status, {"errors": [{"code": code, "message": message}]})
 
     def oauth(self, twitter, tokens):
-        """The OAuth parameters when the consumer, the token (looked up in tokens) and the
-        PLAINTEXT signature are right; else None."""
+        """The OAuth parameters when the consumer, the token (looked up in tokens, a copy taken
+        under the lock) and the PLAINTEXT signature are right; else None."""
         header = self.headers.get("Authorization", "")
         if not header.startswith("OAuth "):
             return None
@@ -50,9 +50,7 @@ class Handler(BaseHTTPRequestHandler):
         for part in header[6:].split(","):
             name, _, value = part.strip().partition("=")
             params[name] = unquote(value.strip('"'))
-        token = params.get("oauth_token", "")
-        with lock:
-            secret = tokens.get(token)
+        secret = tokens.get(params.get("oauth_token", ""))
         consumer_secret, _, token_secret = params.get("oauth_signature", "").partition("&")
         if (params.get("oauth_consumer_key") != twitter["consumer_key"] or secret is None
                 or params.get("oauth_signature_method") != "PLAINTEXT"

@@ -49,7 +49,7 @@ namespace dummyReader.Tests
                     Assert.Contains("Test: The remote server returned an error: (404) Not Found", Ui.Logged(() => status = Ui.Read(form)));
                     Assert.Contains("(404) Not Found", status);
                     Assert.StartsWith("#StanleyCup|Poutine", (string)Ui.Sql(CanadaStories));
-                    });
+                });
             }
             finally
             {
