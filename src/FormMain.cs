@@ -499,7 +499,9 @@ namespace dummyReader
             }
 
             this.comboBoxContentGroup.Enabled = this.dbOK;
-            this.timerDatafeed.Enabled = this.radButtonReadNow.Enabled = this.dbOK && this.enabled;
+
+            // While a read runs, its RunWorkerCompleted restarts the timer and Read Now.
+            this.timerDatafeed.Enabled = this.radButtonReadNow.Enabled = this.dbOK && this.enabled && !this.bgWorkerDatafeed.IsBusy;
         }
 
         /// <summary>
@@ -577,14 +579,14 @@ namespace dummyReader
 
                 if (this.dbOK)
                 {
-                    agentStatus.HeartBeat(true, string.Format(errMsg), this.clockInterval);
+                    agentStatus.HeartBeat(true, errMsg, this.clockInterval);
                 }
             }
             else
             {
                 if (this.dbOK)
                 {
-                    agentStatus.HeartBeat(false, string.Format(errMsg), this.clockInterval);
+                    agentStatus.HeartBeat(false, errMsg, this.clockInterval);
                 }
 
                 ErrorLog.Log(ErrorLogType.ERROR, string.Format("{0}: {1}", instanceName, errMsg));
@@ -618,6 +620,7 @@ namespace dummyReader
 
             if (!DBConnect())
             {
+                errMsg = "Could not connect to database.";
                 return;
             }
 

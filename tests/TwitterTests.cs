@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,6 +34,11 @@ namespace dummyReader.Tests
                 Assert.EndsWith("Feed read successfully.", Ui.Read(form));
                 Assert.Equal("#StanleyCup|Poutine|#Toronto", Ui.Sql(CanadaStories));
                 Assert.Equal(firstID, Ui.Sql(FirstCanadaStory));
+
+                // The database gone by the next read (here, its port changed under the form).
+                typeof(FormMain).GetField("MySQLPort", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, "1");
+                Assert.EndsWith("Could not connect to database.", Ui.Read(form));
+                Assert.Equal("Could not connect to database.", Ui.Heartbeat());
             });
         }
 
