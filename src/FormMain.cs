@@ -407,7 +407,7 @@ namespace dummyReader
 
                 if (this.dbOK)
                 {
-                    agentStatus.HeartBeat(true, string.Format("Datafeed Active"), this.clockInterval);
+                    agentStatus.HeartBeat(true, "Datafeed Active", this.clockInterval);
                 }
             }
             else
@@ -416,7 +416,7 @@ namespace dummyReader
 
                 if (this.dbOK)
                 {
-                    agentStatus.HeartBeat(true, string.Format("Datafeed Inactive"), this.clockInterval);
+                    agentStatus.HeartBeat(true, "Datafeed Inactive", this.clockInterval);
                 }
             }
 
@@ -440,11 +440,11 @@ namespace dummyReader
 
                 if (enabled)
                 {
-                    agentStatus.HeartBeat(true, string.Format("Datafeed Active"), this.clockInterval);
+                    agentStatus.HeartBeat(true, "Datafeed Active", this.clockInterval);
                 }
                 else
                 {
-                    agentStatus.HeartBeat(true, string.Format("Datafeed Inactive"), this.clockInterval);
+                    agentStatus.HeartBeat(true, "Datafeed Inactive", this.clockInterval);
                 }
 
                 dataSourceID = 0;
