@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Tweetinvi;
 using Tweetinvi.Models;
-using Tweetinvi.Parameters;
 
 namespace dummyReader
 {
@@ -918,7 +917,6 @@ namespace dummyReader
         /// </summary>
         private void radButtonUserAuth_Click(object sender, EventArgs e)
         {
-            ITwitterCredentials creds = null;
             IAuthenticationContext authContext = AuthFlow.InitAuthentication(new TwitterCredentials(Globals.consumerKey, Globals.consumerSecret));
             Process.Start(authContext.AuthorizationURL);
             string code = Microsoft.VisualBasic.Interaction.InputBox("Enter Pin", "Twitter Authorization", string.Empty, 0, 0);
@@ -928,10 +926,10 @@ namespace dummyReader
                 return;
             }
 
-            creds = AuthFlow.CreateCredentialsFromVerifierCode(code, authContext);
+            ITwitterCredentials creds = AuthFlow.CreateCredentialsFromVerifierCode(code, authContext);
             Auth.SetCredentials(creds);
 
-            User.GetAuthenticatedUser((ITwitterCredentials)null, (IGetAuthenticatedUserParameters)null).GetAccountSettings();
+            User.GetAuthenticatedUser().GetAccountSettings();
 
             this.accessKey = creds.AccessToken;
             this.accessSecret = creds.AccessTokenSecret;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Net;
 using System.Web.Script.Serialization;
 using Tweetinvi.Models;
-using Tweetinvi.Parameters;
 
 namespace Tweetinvi
 {
@@ -66,14 +65,13 @@ namespace Tweetinvi
     public static class User
     {
         /// <summary>
-        /// Null credentials stand for the ones set on this thread.
+        /// The user of the credentials set on this thread.
         /// </summary>
-        public static AuthenticatedUser GetAuthenticatedUser(ITwitterCredentials credentials, IGetAuthenticatedUserParameters parameters)
+        public static AuthenticatedUser GetAuthenticatedUser()
         {
-            credentials = credentials ?? Auth.Credentials;
-            TwitterApi.Call("GET", "/1.1/account/verify_credentials.json", credentials, null, null);
+            TwitterApi.Call("GET", "/1.1/account/verify_credentials.json", Auth.Credentials, null, null);
 
-            return new AuthenticatedUser(credentials);
+            return new AuthenticatedUser(Auth.Credentials);
         }
     }
 
@@ -237,15 +235,5 @@ namespace Tweetinvi.Models
             this.TokenSecret = tokenSecret;
             this.AuthorizationURL = TwitterApi.AuthorizeUrl(token);
         }
-    }
-}
-
-namespace Tweetinvi.Parameters
-{
-    /// <summary>
-    /// FormMain passes null; the stand-in takes no parameters.
-    /// </summary>
-    public interface IGetAuthenticatedUserParameters
-    {
     }
 }
